@@ -1,0 +1,19 @@
+using UnityEngine;
+public class sammy_animator : MonoBehaviour
+{
+	public Animator anim;
+	public sammy_animator()
+	{
+	}
+	private void Start()
+	{
+	}
+	private void Update()
+	{
+	}
+	public void Touched()
+	{
+		// The Animator needs a state named exactly "Headanim" on its base layer.
+		this.anim.CrossFade("Headanim", 0.1f);
+	}
+}

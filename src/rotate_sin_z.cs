@@ -1,0 +1,26 @@
+using UnityEngine;
+public class rotate_sin_z : MonoBehaviour
+{
+	public float amplitude;
+	public float speed;
+	public float phase;
+	private float result;
+	private float step;
+	public rotate_sin_z()
+	{
+		this.amplitude = 0.01f;
+		this.speed = 1f;
+	}
+	private void Start()
+	{
+		this.step = 0f;
+	}
+	private void Update()
+	{
+		this.step += Time.deltaTime * this.speed;
+		// Rotate adds each frame, so the tilt oscillates: amplitude 0.01 degrees per frame at
+		// most, period 2π/speed seconds.
+		this.result = Mathf.Cos(this.step + this.phase) * this.amplitude;
+		base.transform.Rotate(new Vector3(0f, 0f, this.result));
+	}
+}

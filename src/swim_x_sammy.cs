@@ -1,0 +1,111 @@
+using System;
+using UnityEngine;
+public class swim_x_sammy : MonoBehaviour
+{
+	public float speed;
+	private float speedcurrent;
+	public bool nextchapterifleft;
+	public float startx;
+	public float stopx;
+	public float starty;
+	public float end;
+	public bool left;
+	public AudioSource audios;
+	private Animator anim;
+	public float animspeed;
+	public float touchspeed;
+	public float touchanimspeed;
+	public bool respawn;
+	public swim_x_sammy()
+	{
+		this.animspeed = 1f;
+		this.touchspeed = 0.1f;
+		this.touchanimspeed = 12f;
+		this.respawn = true;
+	}
+	private void Start()
+	{
+		this.anim = base.GetComponent<Animator>();
+		this.anim.speed = this.animspeed;
+		this.speedcurrent = this.speed;
+		if (this.starty == 0f)
+		{
+			this.starty = base.transform.position.y;
+		}
+	}
+	private void Update()
+	{
+		if (this.anim)
+		{
+			this.anim.speed = Mathf.Lerp(this.anim.speed, this.animspeed, Time.deltaTime * 2f);
+		}
+		this.speedcurrent = Mathf.Lerp(this.speedcurrent, this.speed, Time.deltaTime * 2f);
+		base.transform.Translate(this.speedcurrent, 0f, 0f);
+		if (this.audios)
+		{
+			// Maps x from -3 to 9 onto volume 0 to 1; Unity clamps values outside.
+			this.audios.volume = (base.transform.position.x + 3f) / 12f;
+		}
+		// Zero disables the stop point; past stopx the swimmer halts for good and taps no longer
+		// push it.
+		if (this.stopx != 0f)
+		{
+			Vector3 vector = base.transform.position;
+			if (vector.x > this.stopx)
+			{
+				this.speed = 0f;
+				this.touchspeed = 0f;
+			}
+		}
+		if (!this.left)
+		{
+			Vector3 vector2 = base.transform.position;
+			if (vector2.x > this.end)
+			{
+				if (this.respawn)
+				{
+					base.transform.position = new Vector3(this.startx, this.starty, base.transform.position.z);
+				}
+				else if (this.nextchapterifleft)
+				{
+					// Needs a following scene in the build list.
+					Application.LoadLevel(Application.loadedLevel + 1);
+				}
+				else
+				{
+					UnityEngine.Object.Destroy(base.gameObject);
+				}
+			}
+		}
+		else
+		{
+			Vector3 vector3 = base.transform.position;
+			if (vector3.x < this.end)
+			{
+				if (this.respawn)
+				{
+					base.transform.position = new Vector3(this.startx, this.starty, base.transform.position.z);
+				}
+				else
+				{
+					UnityEngine.Object.Destroy(base.gameObject);
+				}
+			}
+		}
+	}
+	public void Touched()
+	{
+		if (!this.left)
+		{
+			this.speedcurrent += this.touchspeed;
+		}
+		else
+		{
+			this.speedcurrent -= this.touchspeed;
+		}
+		if (this.anim)
+		{
+			this.anim.speed = this.touchanimspeed;
+		}
+	}
+}
