@@ -17,6 +17,7 @@ public class pagefliptimer : MonoBehaviour {
 	void Update () {
 	 secs = secs + Time.deltaTime ;
 	 if (waitforsecs<secs) {
+	   Application.LoadLevel(loadscene) ;
 	   }
 	}
 }

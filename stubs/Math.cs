@@ -10,7 +10,6 @@ namespace UnityEngine
 		public void Set(float newX, float newY) { x = newX; y = newY; }
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
