@@ -71,10 +71,10 @@ public abstract class Page
 		Near(expected.z, actual.z);
 	}
 
-	protected static AudioSource Sound(Component on, float length = 1f)
+	protected static AudioSource Sound(Component on)
 	{
 		AudioSource source = on.gameObject.AddComponent<AudioSource>();
-		source.clip = new AudioClip("clip", length);
+		source.clip = new AudioClip("clip", 1f);
 		return source;
 	}
 }
