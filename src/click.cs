@@ -33,10 +33,10 @@ GameObject sammy ;
 	        } else if(sammyswipe) {
 				if (!sammyswipe.swiped) {
              		// Bubbles spawn at z -15.
-             		bubble = (GameObject)Instantiate(bubbleparticle, new Vector3 (tochpos.x,tochpos.y,-15.0f ), new Quaternion (0.0f,0.0f, 0.0f, 0.0f)) ;
+             		bubble = (GameObject)Instantiate(bubbleparticle, new Vector3 (tochpos.x,tochpos.y,-15.0f ), new Quaternion (0.0f,0.0f, 0.0f, 1.0f)) ;
 				}
 	        } else {
-             	bubble = (GameObject)Instantiate(bubbleparticle, new Vector3 (tochpos.x,tochpos.y,-15.0f ), new Quaternion (0.0f,0.0f, 0.0f, 0.0f)) ;
+             	bubble = (GameObject)Instantiate(bubbleparticle, new Vector3 (tochpos.x,tochpos.y,-15.0f ), new Quaternion (0.0f,0.0f, 0.0f, 1.0f)) ;
 	        }
         }
 	}	
