@@ -2,9 +2,6 @@ using UnityEngine;
 public class read_on_off : MonoBehaviour
 {
 	private scene_loader music;
-	public read_on_off()
-	{
-	}
 	private void Start()
 	{
 		if (GameObject.FindGameObjectWithTag("GameController"))

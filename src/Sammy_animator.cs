@@ -2,9 +2,6 @@ using UnityEngine;
 public class sammy_animator : MonoBehaviour
 {
 	public Animator anim;
-	public sammy_animator()
-	{
-	}
 	private void Start()
 	{
 	}

@@ -10,9 +10,6 @@ public class swipe : MonoBehaviour
 	public float timetreshold;
 	public float swipelengthtresh;
 	public bool swiped;
-	public swipe()
-	{
-	}
 	private void Start()
 	{
 		this.swipestart = Vector3.zero;

@@ -4,9 +4,6 @@ using UnityEngine;
 /// </summary>
 public class touchraycast : MonoBehaviour
 {
-	public touchraycast()
-	{
-	}
 	private void Start()
 	{
 	}

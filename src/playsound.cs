@@ -4,9 +4,6 @@ public class playsound : MonoBehaviour
 	public AudioClip audio1;
 	public AudioClip audio2;
 	private AudioSource audiosource;
-	public playsound()
-	{
-	}
 	private void Start()
 	{
 		// The AudioSource must sit on this same object; both play methods use it without a null

@@ -5,9 +5,6 @@ public class soundfx : MonoBehaviour
 	public AudioClip actionsfx1;
 	public AudioClip actionsfx2;
 	private AudioSource audiosource;
-	public soundfx()
-	{
-	}
 	private void Start()
 	{
 		this.audiosource = base.transform.GetComponent<AudioSource>();

@@ -20,9 +20,6 @@ public class spriteaction_animator : MonoBehaviour
 	private bool object3played;
 	private int clickcount;
 	private AudioSource audiosource;
-	public spriteaction_animator()
-	{
-	}
 	private void Start()
 	{
 		this.anim = base.transform.GetComponent<Animator>();

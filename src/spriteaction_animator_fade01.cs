@@ -6,9 +6,6 @@ public class spriteaction_animator_fade01 : MonoBehaviour
 	public AudioClip actionsfx1;
 	public AudioClip actionsfx2;
 	private AudioSource audiosource;
-	public spriteaction_animator_fade01()
-	{
-	}
 	private void Start()
 	{
 		this.anim = base.transform.GetComponent<Animator>();

@@ -5,9 +5,6 @@ public class textpulse : MonoBehaviour
 	private Text text;
 	private bool done;
 	private float timer;
-	public textpulse()
-	{
-	}
 	private void Start()
 	{
 		this.text = base.GetComponent<Text>();
