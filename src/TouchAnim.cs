@@ -2,13 +2,8 @@ using UnityEngine;
 public class touchanim : MonoBehaviour
 {
 	private Animator anim;
-	public float animspeed;
-	public float touchanimspeed;
-	public touchanim()
-	{
-		this.animspeed = 1f;
-		this.touchanimspeed = 12f;
-	}
+	public float animspeed = 1f;
+	public float touchanimspeed = 12f;
 	private void Start()
 	{
 		this.anim = base.GetComponent<Animator>();

@@ -1,16 +1,11 @@
 using UnityEngine;
 public class rotate_sin_x : MonoBehaviour
 {
-	public float amplitude;
-	public float speed;
+	public float amplitude = 0.01f;
+	public float speed = 1f;
 	public float phase;
 	private float result;
 	private float step;
-	public rotate_sin_x()
-	{
-		this.amplitude = 0.01f;
-		this.speed = 1f;
-	}
 	private void Start()
 	{
 		this.step = 0f;

@@ -1,13 +1,9 @@
 using UnityEngine;
 public class sammy_swimmer : MonoBehaviour
 {
-	public float speed;
+	public float speed = 1f;
 	public float clickposx;
 	private Vector3 pos;
-	public sammy_swimmer()
-	{
-		this.speed = 1f;
-	}
 	private void Start()
 	{
 		this.pos.x = base.transform.position.x;

@@ -12,17 +12,10 @@ public class swim_x_sammy : MonoBehaviour
 	public bool left;
 	public AudioSource audios;
 	private Animator anim;
-	public float animspeed;
-	public float touchspeed;
-	public float touchanimspeed;
-	public bool respawn;
-	public swim_x_sammy()
-	{
-		this.animspeed = 1f;
-		this.touchspeed = 0.1f;
-		this.touchanimspeed = 12f;
-		this.respawn = true;
-	}
+	public float animspeed = 1f;
+	public float touchspeed = 0.1f;
+	public float touchanimspeed = 12f;
+	public bool respawn = true;
 	private void Start()
 	{
 		this.anim = base.GetComponent<Animator>();
