@@ -16,7 +16,7 @@ public class Move_Sin_XZ : MonoBehaviour {
 		yorig = transform.position.y ;
 		zorig = transform.position.z ;
 		// Random.Range with ints gives a whole phase from 0 to 9, so copies don't move in step.
-		phase = (float)Random.Range(0,10) ;
+		phase = Random.Range(0,10) ;
 	}
 	
 	// Update is called once per frame

@@ -11,7 +11,7 @@ public class Move_Sin_Z : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		yorig = transform.position.y ;
-		phase = (float)Random.Range(0,10) ;
+		phase = Random.Range(0,10) ;
 	}
 	
 	// Update is called once per frame

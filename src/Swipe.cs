@@ -15,7 +15,7 @@ public class swipe : MonoBehaviour
 		this.swipestart = Vector3.zero;
 		this.swipeend = Vector3.zero;
 		// Overwrites any inspector value: a swipe must cover a tenth of the screen width.
-		this.swipelengthtresh = (float)Screen.width / 10f;
+		this.swipelengthtresh = Screen.width / 10f;
 	}
 	private void Update()
 	{

@@ -78,8 +78,7 @@ public GameObject unhide3 ;
 	 public void Emit() {
 	 // Does nothing when no splash was assigned.
 	 if (splashem) {
-	      EllipsoidParticleEmitter em = splashem as EllipsoidParticleEmitter ;
-	      em.emit = true ;
+	      splashem.emit = true ;
 	      }
 		if (audios) {
 		    audios.Play() ;

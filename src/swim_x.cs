@@ -47,10 +47,9 @@ public class swim_x : MonoBehaviour
 		base.transform.Translate(this.speedcurrent, 0f, 0f);
 		if (!this.left)
 		{
-			Vector3 vector = base.transform.position;
 			// Past end the object respawns, else loads the next scene index if nextchapterifleft,
 			// else is destroyed.
-			if (vector.x > this.end)
+			if (base.transform.position.x > this.end)
 			{
 				if (this.respawn)
 				{
@@ -68,9 +67,8 @@ public class swim_x : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector2 = base.transform.position;
 			// Leftward movers have no next-chapter path.
-			if (vector2.x < this.end)
+			if (base.transform.position.x < this.end)
 			{
 				if (this.respawn)
 				{

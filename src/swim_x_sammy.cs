@@ -43,8 +43,7 @@ public class swim_x_sammy : MonoBehaviour
 		// push it.
 		if (this.stopx != 0f)
 		{
-			Vector3 vector = base.transform.position;
-			if (vector.x > this.stopx)
+			if (base.transform.position.x > this.stopx)
 			{
 				this.speed = 0f;
 				this.touchspeed = 0f;
@@ -52,8 +51,7 @@ public class swim_x_sammy : MonoBehaviour
 		}
 		if (!this.left)
 		{
-			Vector3 vector2 = base.transform.position;
-			if (vector2.x > this.end)
+			if (base.transform.position.x > this.end)
 			{
 				if (this.respawn)
 				{
@@ -72,8 +70,7 @@ public class swim_x_sammy : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector3 = base.transform.position;
-			if (vector3.x < this.end)
+			if (base.transform.position.x < this.end)
 			{
 				if (this.respawn)
 				{
