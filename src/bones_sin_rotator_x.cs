@@ -46,12 +46,12 @@ public class bones_sin_rotator_x : MonoBehaviour {
              step = step-360 ;
              }
 		for (int a=0; a<bones.Count; a++) {
-			result = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude + offset ;       
+			result = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude + offset ;       
             // Children inherit their parent's rotation, so writing the difference from the
             // previous bone makes the summed angle at each bone equal that bone's own sine. With
             // the defaults, the amplitudes are 0.01, 0.11, 0.21...
             bones[a].transform.localEulerAngles = new Vector3((result-lastresult),bones[a].transform.localEulerAngles.y,bones[a].transform.localEulerAngles.z);
-             lastresult = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude + offset ;       
+             lastresult = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude + offset ;       
              amplitude = amplitude + amplitudestep ;
              phase = phase + phasestep ;
 		}

@@ -46,12 +46,12 @@ public class bones_sin_rotator_y : MonoBehaviour {
              step = step-360 ;
              }
 		for (int a=0; a<bones.Count; a++) {
-			result = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude + offset ;       
+			result = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude + offset ;       
             // Each bone writes its sine minus its parent's, so the accumulated y angle down the
             // chain equals that bone's own curve. With the defaults, the amplitudes are 0.01,
             // 0.11, 0.21...
             bones[a].transform.localEulerAngles = new Vector3(bones[a].transform.localEulerAngles.x,(result-lastresult),bones[a].transform.localEulerAngles.z);
-             lastresult = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude + offset ;       
+             lastresult = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude + offset ;       
              amplitude = amplitude + amplitudestep ;
              phase = phase + phasestep ;
 		}

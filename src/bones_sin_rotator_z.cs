@@ -58,7 +58,7 @@ public class bones_sin_rotator_z : MonoBehaviour {
              step = step-360 ;
              }
 		for (int a=0; a<bones.Count; a++) {
-			result = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude ;
+			result = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude ;
             // offset is added only to the first bone, so it tilts the whole chain without changing
             // the wave along it.
             if (a==0) {
@@ -66,7 +66,7 @@ public class bones_sin_rotator_z : MonoBehaviour {
             } else {   
             bones[a].transform.localEulerAngles = new Vector3(bones[a].transform.localEulerAngles.x,bones[a].transform.localEulerAngles.y,(result-lastresult));
             }
-             lastresult = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude ;       
+             lastresult = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude ;       
              amplitude = amplitude + amplitudestep ;
              phase = phase + phasestep ;
              

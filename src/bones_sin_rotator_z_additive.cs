@@ -60,11 +60,11 @@ public class bones_sin_rotator_z_additive : MonoBehaviour {
              step = step-360 ;
              }
 		for (int a=0; a<bones.Count; a++) {
-			result = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude ;
+			result = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude ;
              // There is no offset in this variant; each bone gets only its difference from the
              // previous bone.
              bones[a].rotz = (result-lastresult) ;
-             lastresult = Mathf.Sin((step+phase)* 3.1415927f / 180.0f) * amplitude ;       
+             lastresult = Mathf.Sin((step+phase)* Mathf.PI / 180.0f) * amplitude ;       
              amplitude = amplitude + amplitudestep ;
              phase = phase + phasestep ;
 		}

@@ -18,6 +18,6 @@ public class move_y_sin : MonoBehaviour {
   	 }
 	 // Adds a sine-sized step every frame, so amplitude sets the distance per frame, not the total
 	 // swing.
-	 transform.Translate(0,Mathf.Sin(step* 3.1415927f / 180.0f) * amplitude,0);
+	 transform.Translate(0,Mathf.Sin(step* Mathf.PI / 180.0f) * amplitude,0);
 	}
 }
